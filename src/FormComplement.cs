@@ -104,12 +104,12 @@ namespace TelviLin
 
 			// For this unit in Auto mode the reference values are taken from the HygroA case, and
 			// minimum and maximum flow both equal that reference exhaust flow.
-			if (dec.nom == "Duocosy HR HY" && userControlCaisson1.calculs.typeVentilation == "Auto")
+			if (dec.nom == "Duocosy HR HY" && string.Equals(userControlCaisson1.calculs.typeVentilation, "Auto", StringComparison.OrdinalIgnoreCase))
 			{
 				//on sort la valeur hygroA de reference
 				String typeVentTmp = userControlCaisson1.calculs.typeVentilation;
 				// typeVentilation is switched temporarily and restored afterwards, so the export
-				// still receives "Auto".
+				// still receives the building's own type ("AUTO").
 				userControlCaisson1.calculs.typeVentilation = "HYGROA";
 
 				if (dec.nom.ToUpper() == "DUOCOSY HR HY")
