@@ -789,8 +789,8 @@ namespace TelviLin
                 // Nomenclature
                 ConfigLogementInsufflation cli = caissonsMain.getBoucheInsufflation(3, 
                     typeVentilation, config, false);
-                // A dwelling with a null code adds no supply flow.
-                if (config != null)
+                // A dwelling with no supply configuration adds no supply flow.
+                if (cli != null)
                 {
                     QMinIns += cli.qvMin * logement.nbLogements;
                     QMaxIns += cli.qvMax * logement.nbLogements;

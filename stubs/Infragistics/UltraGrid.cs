@@ -43,7 +43,9 @@ namespace Infragistics.Win.UltraWinGrid
     {
         readonly DataGridView vue = new DataGridView();
         UltraDataSource source;
-        // The line the user has just started, waiting for its data row.
+        // With AllowAddNew, the last line of the view is the one where the user starts a new row.
+        bool ligneAjout;
+        // The line the user has started, waiting for its data row.
         DataGridViewRow ligneSaisie;
         // True while the grid itself writes to the view.
         bool affichage;
@@ -58,8 +60,7 @@ namespace Infragistics.Win.UltraWinGrid
             Rows = new List<UltraGridRow>();
             vue.Dock = DockStyle.Fill;
             vue.CellValueChanged += vue_CellValueChanged;
-            vue.UserAddedRow += vue_UserAddedRow;
-            vue.RowValidated += vue_RowValidated;
+            vue.RowLeave += vue_RowLeave;
             vue.DataError += (sender, e) => e.ThrowException = false;
             Controls.Add(vue);
         }
@@ -91,17 +92,22 @@ namespace Infragistics.Win.UltraWinGrid
             }
             foreach (UltraGridColumn colonne in colonnes.OrderBy(c => c.Header.VisiblePosition))
                 vue.Columns.Add(creeColonne(colonne));
-            vue.AllowUserToAddRows = DisplayLayout.Override.AllowAddNew != AllowAddNew.No;
+            vue.AllowUserToAddRows = false;
+            ligneAjout = DisplayLayout.Override.AllowAddNew != AllowAddNew.No;
+            if (ligneAjout)
+                vue.Rows.Add();
         }
 
-        // A dropdown column where the column has a value list, else a text column of its data type.
+        // A dropdown column where the column or one of its cells has a value list, else a text
+        // column of its data type.
         DataGridViewColumn creeColonne(UltraGridColumn colonne)
         {
             DataGridViewColumn vueColonne;
-            if (colonne.ValueList != null)
+            if (colonne.ValueList != null || Rows.Exists(r => r.Cells[colonne.Index].ValueList != null))
             {
                 DataGridViewComboBoxColumn liste = new DataGridViewComboBoxColumn();
-                liste.Items.AddRange(textes(colonne.ValueList));
+                if (colonne.ValueList != null)
+                    liste.Items.AddRange(textes(colonne.ValueList));
                 vueColonne = liste;
             }
             else
@@ -127,22 +133,24 @@ namespace Infragistics.Win.UltraWinGrid
             vue.Columns.RemoveAt(index);
             vue.Columns.Insert(index, creeColonne(colonne));
             foreach (UltraGridRow row in Rows)
-                afficheCellule(row.Cells[colonne.Index]);
+                changeListe(row.Cells[colonne.Index]);
         }
 
-        // A cell with its own value list becomes a dropdown, else a text cell again.
+        // A cell with its own value list offers its choices, in a column made a dropdown for it.
         internal void changeListe(UltraGridCell cellule)
         {
-            DataGridViewCell vueCellule = new DataGridViewTextBoxCell();
-            if (cellule.ValueList != null)
+            if (cellule.ValueList != null && !(cellule.Column.vueColonne is DataGridViewComboBoxColumn))
             {
-                DataGridViewComboBoxCell liste = new DataGridViewComboBoxCell();
-                liste.Items.AddRange(textes(cellule.ValueList));
-                vueCellule = liste;
+                remplaceColonne(cellule.Column);
+                return;
             }
-            affichage = true;
-            cellule.Row.ligne.Cells[cellule.Column.vueColonne.Index] = vueCellule;
-            affichage = false;
+            DataGridViewComboBoxCell liste = cellule.Row.ligne.Cells[cellule.Column.vueColonne.Index] as DataGridViewComboBoxCell;
+            if (liste != null && cellule.Column.ValueList == null)
+            {
+                liste.Items.Clear();
+                if (cellule.ValueList != null)
+                    liste.Items.AddRange(textes(cellule.ValueList));
+            }
             afficheCellule(cellule);
         }
 
@@ -158,7 +166,13 @@ namespace Infragistics.Win.UltraWinGrid
 
         void ajouteLigne(UltraDataRow donnees)
         {
-            DataGridViewRow ligne = ligneSaisie ?? vue.Rows[vue.Rows.Add()];
+            DataGridViewRow ligne = ligneSaisie;
+            if (ligne == null)
+            {
+                int index = vue.Rows.Count - (ligneAjout ? 1 : 0);
+                vue.Rows.Insert(index, 1);
+                ligne = vue.Rows[index];
+            }
             ligneSaisie = null;
             UltraGridRow row = new UltraGridRow(this, donnees, ligne);
             ligne.Tag = row;
@@ -180,24 +194,26 @@ namespace Infragistics.Win.UltraWinGrid
                 AfterCellUpdate(this, new CellEventArgs(cellule));
         }
 
+        // A value typed in the new-row line starts a new row: AfterRowInsert, a new empty line
+        // below it, then the value is stored.
         void vue_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            UltraGridRow row = e.RowIndex < 0 ? null : vue.Rows[e.RowIndex].Tag as UltraGridRow;
-            if (affichage || row == null)
+            if (affichage || e.RowIndex < 0)
                 return;
-            row.Cells.Find(c => c.Column.vueColonne.Index == e.ColumnIndex).Value = vue[e.ColumnIndex, e.RowIndex].Value;
+            DataGridViewRow ligne = vue.Rows[e.RowIndex];
+            if (ligne.Tag == null)
+            {
+                ligneSaisie = ligne;
+                source.Rows.Add();
+                if (AfterRowInsert != null)
+                    AfterRowInsert(this, new RowEventArgs(Rows[Rows.Count - 1]));
+                vue.Rows.Add();
+            }
+            UltraGridRow row = (UltraGridRow)ligne.Tag;
+            row.Cells.Find(c => c.Column.vueColonne.Index == e.ColumnIndex).Value = ligne.Cells[e.ColumnIndex].Value;
         }
 
-        void vue_UserAddedRow(object sender, DataGridViewRowEventArgs e)
-        {
-            // The line being typed is the one above the new-row line, still without its data row.
-            ligneSaisie = vue.Rows.Cast<DataGridViewRow>().First(l => l.Tag == null && !l.IsNewRow);
-            source.Rows.Add();
-            if (AfterRowInsert != null)
-                AfterRowInsert(this, new RowEventArgs(Rows[Rows.Count - 1]));
-        }
-
-        void vue_RowValidated(object sender, DataGridViewCellEventArgs e)
+        void vue_RowLeave(object sender, DataGridViewCellEventArgs e)
         {
             UltraGridRow row = e.RowIndex < vue.Rows.Count ? vue.Rows[e.RowIndex].Tag as UltraGridRow : null;
             if (row == null || !row.modifiee)
