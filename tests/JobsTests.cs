@@ -72,6 +72,22 @@ namespace TelviLin.Tests
         }
 
         [Fact]
+        public void Choisir_DuocosyEnAuto_ExporteLaReferenceHygroA()
+        {
+            Quand<FormComplement>(form =>
+            {
+                form.userControlCaisson1.listView1.Items.Cast<ListViewItem>().Single(i => i.Text == "Duocosy HR HY").Selected = true;
+                form.choixCaissonBtn.PerformClick();
+            });
+            XElement export = XElement.Load(Lance(new Calculs(), "AUTO;3;12;1;1;100;-5\nT4;0;1;1;0;1\n"));
+
+            InfoLogement reference = Calculs.caissonsMain.getInfo("HygroA", "Duocosy HR HY", "T4", 1, 1, 0, 0, true);
+            Assert.Equal("AUTO", (string)export.Element("typeVentilation"));
+            Assert.Equal(reference.Qvrep, (double)export.Element("qmax"), 6);
+            Assert.Equal(reference.QvSou, (double)export.Element("qmaxIns"), 6);
+        }
+
+        [Fact]
         public void Choisir_SansLigne_ResteOuvertPuisFermerEcritLeVide()
         {
             Quand<FormComplement>(form =>
