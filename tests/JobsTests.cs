@@ -33,7 +33,10 @@ namespace TelviLin.Tests
             Declinaison choisie = null;
             Quand<FormComplement>(form =>
             {
+                string regletteA80 = form.userControlCaisson1.listView1.Items[0].SubItems[5].Text;
+                form.userControlCaisson1.pressionXBox.Text = "120";
                 ListViewItem premier = form.userControlCaisson1.listView1.Items[0];
+                Assert.NotEqual(regletteA80, premier.SubItems[5].Text);
                 choisie = (Declinaison)premier.Tag;
                 premier.Selected = true;
                 form.choixCaissonBtn.PerformClick();
@@ -41,7 +44,7 @@ namespace TelviLin.Tests
             XElement export = XElement.Load(Lance(calculs, Collectif));
 
             Assert.Equal(choisie.nom, (string)export.Element("nom"));
-            Assert.Equal("Garrelix " + choisie.nom + " 80 Pa", (string)export.Element("reference"));
+            Assert.Equal("Garrelix " + choisie.nom + " 120 Pa", (string)export.Element("reference"));
             Assert.True(calculs.QMax > calculs.QMin && calculs.QMin > 0);
             Assert.Equal(calculs.QMax, (double)export.Element("qmax"), 6);
             Assert.Equal(calculs.QMin, (double)export.Element("qmin"), 6);
