@@ -185,111 +185,117 @@ namespace TelviLin
 
             // Ouverture du fichier d'entrées
             StreamReader SR = new StreamReader(filepath);
-            while (SR.EndOfStream == false)
+            try
             {
-                // Lecture d'une ligne
-                string slig = SR.ReadLine();
-                // Empty lines are skipped and do not count as the header line.
-                if (slig.Length == 0)
-                    continue;
-                string[] elmt = slig.Split(delimiter);
-                if (lig == 0)  // la première ligne est une exception
+                while (SR.EndOfStream == false)
                 {
-                    // The header needs at least 7 fields.
-                    if (elmt.Length <= 6)   // Pour les T2 1L et 2L, le dernier param n'est pas utile
-                        return false;
-                    typeVentilation = elmt[0].Replace(" ", "").ToUpper();
-                    classeEtancheite = Convert.ToInt16(elmt[1]);
-                    segmentationProduit = elmt[2];
-                    if (segmentationProduit.Length > 0 && segmentationProduit[0] != '3')
+                    // Lecture d'une ligne
+                    string slig = SR.ReadLine();
+                    // Empty lines are skipped and do not count as the header line.
+                    if (slig.Length == 0)
+                        continue;
+                    string[] elmt = slig.Split(delimiter);
+                    if (lig == 0)  // la première ligne est une exception
                     {
-                        nbNiveaux = Convert.ToInt16(elmt[3]);
-                        nbColonnes = Convert.ToInt16(elmt[4]);
-                        pressionExtraction = Convert.ToInt16(elmt[5]);
-                        temperatureExterieure = Convert.ToInt16(elmt[6]);
-                        if (segmentationProduit.Length > 1 && segmentationProduit[1] == '2')
-                            typeFlux = TypeFlux.HYGROA;
-                        if (elmt.Length >= 10)
+                        // The header needs at least 7 fields.
+                        if (elmt.Length <= 6)   // Pour les T2 1L et 2L, le dernier param n'est pas utile
+                            return false;
+                        typeVentilation = elmt[0].Replace(" ", "").ToUpper();
+                        classeEtancheite = Convert.ToInt16(elmt[1]);
+                        segmentationProduit = elmt[2];
+                        if (segmentationProduit.Length > 0 && segmentationProduit[0] != '3')
                         {
-                            departement = elmt[7];
-                            altitude = Convert.ToInt16(elmt[8]);
-                            // -999 means the outdoor temperature is derived from the department
-                            // and the altitude.
+                            nbNiveaux = Convert.ToInt16(elmt[3]);
+                            nbColonnes = Convert.ToInt16(elmt[4]);
+                            pressionExtraction = Convert.ToInt16(elmt[5]);
+                            temperatureExterieure = Convert.ToInt16(elmt[6]);
+                            if (segmentationProduit.Length > 1 && segmentationProduit[1] == '2')
+                                typeFlux = TypeFlux.HYGROA;
+                            if (elmt.Length >= 10)
+                            {
+                                departement = elmt[7];
+                                altitude = Convert.ToInt16(elmt[8]);
+                                // -999 means the outdoor temperature is derived from the department
+                                // and the altitude.
+                                if (temperatureExterieure == -999)
+                                    temperatureExterieure = (int)caissonsMain.getTemperature(departement, altitude);
+                                // The optimised T3 flag is read only when the header has 10 or more
+                                // fields; otherwise it stays false from the reset above.
+                                bT3Optimise = Convert.ToInt16(elmt[9]) != 0;
+                            }
+                        } // fin test en cas de Batiment T3
+                        else   // cas du T3
+                        {
+                            // The T3 header gives a single extract flow and a single supply flow, so
+                            // the minimum is set equal to the maximum.
+                            QMax = Convert.ToInt32(elmt[3]);
+                            QMin = QMax;
+                            pressionExtraction = Convert.ToInt32(elmt[4]);
+                            QMaxIns = Convert.ToInt32(elmt[5]);
+                            QMinIns = QMaxIns;
+                            pressionInsufflation = Convert.ToInt32(elmt[6]);
+
+                            // Nouveaux champ en T3
+                            if (elmt.Length < 10)
+                                return false;   // vieux format
+                            temperatureExterieure = Convert.ToInt16(elmt[7]);
+                            departement = elmt[8];
+                            altitude = Convert.ToInt16(elmt[9]);
                             if (temperatureExterieure == -999)
                                 temperatureExterieure = (int)caissonsMain.getTemperature(departement, altitude);
-                            // The optimised T3 flag is read only when the header has 10 or more
-                            // fields; otherwise it stays false from the reset above.
-                            bT3Optimise = Convert.ToInt16(elmt[9]) != 0;
+
+                            try
+                            {
+                                // Each trailing field is optional. A missing one keeps the value the
+                                // field already had.
+                                if (elmt.Length >= 11)
+                                    crbBnr = Convert.ToDouble(elmt[10]);
+                                if (elmt.Length >= 12)
+                                    debitExtraitmoduleOcc = Convert.ToDouble(elmt[11]);
+                                if (elmt.Length >= 13)
+                                    debitExtraitmoduleInOcc = Convert.ToDouble(elmt[12]);
+                                if (elmt.Length >= 14)
+                                    debitSouffleModuleOcc = Convert.ToDouble(elmt[13]);
+                                if (elmt.Length >= 15)
+                                    debitSouffleModuleInocc = Convert.ToDouble(elmt[14]);
+                            }
+                            catch (Exception)
+                            {
+                                return false;
+                            }
                         }
-                    } // fin test en cas de Batiment T3
-                    else   // cas du T3
+                    }
+                    else
                     {
-                        // The T3 header gives a single extract flow and a single supply flow, so
-                        // the minimum is set equal to the maximum.
-                        QMax = Convert.ToInt32(elmt[3]);
-                        QMin = QMax;
-                        pressionExtraction = Convert.ToInt32(elmt[4]);
-                        QMaxIns = Convert.ToInt32(elmt[5]);
-                        QMinIns = QMaxIns;
-                        pressionInsufflation = Convert.ToInt32(elmt[6]);
-
-                        // Nouveaux champ en T3
-                        if (elmt.Length < 10)
-                            return false;   // vieux format
-                        temperatureExterieure = Convert.ToInt16(elmt[7]);
-                        departement = elmt[8];
-                        altitude = Convert.ToInt16(elmt[9]);
-                        if (temperatureExterieure == -999)
-                            temperatureExterieure = (int)caissonsMain.getTemperature(departement, altitude);
-
+                        // A dwelling line needs at least 6 fields.
+                        if (elmt.Length <= 5)
+                            return false;
                         try
                         {
-                            // Each trailing field is optional. A missing one keeps the value the
-                            // field already had.
-                            if (elmt.Length >= 11)
-                                crbBnr = Convert.ToDouble(elmt[10]);
-                            if (elmt.Length >= 12)
-                                debitExtraitmoduleOcc = Convert.ToDouble(elmt[11]);
-                            if (elmt.Length >= 13)
-                                debitExtraitmoduleInOcc = Convert.ToDouble(elmt[12]);
-                            if (elmt.Length >= 14)
-                                debitSouffleModuleOcc = Convert.ToDouble(elmt[13]);
-                            if (elmt.Length >= 15)
-                                debitSouffleModuleInocc = Convert.ToDouble(elmt[14]);
+                            LogementSimple logement = new LogementSimple();
+                            logement.typeHabitation = elmt[0].ToUpper();
+                            if (logement.typeHabitation.Contains("OPT"))
+                                logement.typeHabitation = "T3"; // Le T3 OPT remplace le T3 classique
+                            logement.nbSdbWc = Convert.ToInt16(elmt[1]);
+                            logement.nbSdb = Convert.ToInt16(elmt[2]);
+                            logement.nbWc = Convert.ToInt16(elmt[3]);
+                            logement.nbSalleEau = Convert.ToInt16(elmt[4]);
+                            logement.nbLogements = Convert.ToInt16(elmt[5]);
+                            logements.Add(logement);
                         }
                         catch (Exception)
                         {
                             return false;
                         }
                     }
+                    lig++;
                 }
-                else
-                {
-                    // A dwelling line needs at least 6 fields.
-                    if (elmt.Length <= 5)
-                        return false;
-                    try
-                    {
-                        LogementSimple logement = new LogementSimple();
-                        logement.typeHabitation = elmt[0].ToUpper();
-                        if (logement.typeHabitation.Contains("OPT"))
-                            logement.typeHabitation = "T3"; // Le T3 OPT remplace le T3 classique
-                        logement.nbSdbWc = Convert.ToInt16(elmt[1]);
-                        logement.nbSdb = Convert.ToInt16(elmt[2]);
-                        logement.nbWc = Convert.ToInt16(elmt[3]);
-                        logement.nbSalleEau = Convert.ToInt16(elmt[4]);
-                        logement.nbLogements = Convert.ToInt16(elmt[5]);
-                        logements.Add(logement);
-                    }
-                    catch (Exception)
-                    {
-                        return false;
-                    }
-                }
-                lig++;
             }
-            // The reader is closed only on this path; the early returns leave it open.
-            SR.Close();
+            finally
+            {
+                // The reader is closed on every path, the early returns and exceptions included.
+                SR.Close();
+            }
             return true;
         }
 
@@ -299,7 +305,8 @@ namespace TelviLin
         /// </summary>
         /// <param name="inputPath">Chemin du fichier d'entrées</param>
         /// <param name="outputPath">Chemin du fichier de sorties</param>
-        /// <returns>0: pas d'erreur, -1: erreur de lecture du fichier input</returns>
+        /// <returns>0: pas d'erreur, -1: erreur de lecture du fichier input ou aucun niveau,
+        /// -2: configuration de logement incorrecte</returns>
         public int lanceCalculs(string inputPath, string outputPath)
         {
             if (lisDonneesEntrees(inputPath) == false)
@@ -307,9 +314,11 @@ namespace TelviLin
 
             int error = 0;
             // Tertiary (T3) flows come straight from the file, so the balancing is skipped. An
-            // empty segmentation code skips it too.
+            // empty segmentation code skips it too. A balancing error returns without the dialog.
             if (segmentationProduit.Length > 0 && segmentationProduit[0] != '3') // Différent de T3
-                realiseCalculs();
+                error = realiseCalculs();
+            if (error != 0)
+                return error;
 
             this.outputPath = outputPath;
             FormComplement userForm = new FormComplement();
@@ -422,9 +431,7 @@ namespace TelviLin
                             listeOccurrences[infoBouche.nom] += logement.nbLogements;
                             listeInfoBouches[infoBouche.nom] = infoBouche;
                             listeCategorieBouche[infoBouche.nom] = 1; // sdb
-                            // The total is added once per loop pass, so it grows by nbSdbWc ×
-                            // nbLogements on each of the nbSdbWc passes.
-                            nbBouchesSdb += logement.nbSdbWc * logement.nbLogements;
+                            nbBouchesSdb += logement.nbLogements;
                             for (int idx = 0; idx < logement.nbLogements; idx++)
                             {
                                 listeBouches.Add(getReference(typeVentilationMaj, 4, infoBouche.nom));
@@ -447,10 +454,8 @@ namespace TelviLin
                             listeOccurrences[infoBouche.nom] += logement.nbLogements;
                             listeInfoBouches[infoBouche.nom] = infoBouche;
                             listeCategorieBouche[infoBouche.nom] = 1; // sdb
-                            nbBouchesSdb += logement.nbSdb * logement.nbLogements;
-                            // Each pass adds nbSdb × nbLogements references, so the list grows by
-                            // nbSdb² × nbLogements for this room type.
-                            for (int idx = 0; idx < logement.nbSdb * logement.nbLogements; idx++)
+                            nbBouchesSdb += logement.nbLogements;
+                            for (int idx = 0; idx < logement.nbLogements; idx++)
                             {
                                 listeBouches.Add(getReference(typeVentilationMaj, 1, infoBouche.nom));
                             }
@@ -483,17 +488,17 @@ namespace TelviLin
                 {
                     InfoBouche infoBouche = caissonsMain.getInfoBouche((int)typeFlux,
                        typeVentilationMaj, configLogement, 3, false, false);
-                    // Same as above: a missing shower outlet skips the counts of this dwelling.
-                    if (infoBouche == null)
-                        continue;
-                    if (listeOccurrences.ContainsKey(infoBouche.nom) == false)
-                        listeOccurrences.Add(infoBouche.nom, 0);
-                    listeOccurrences[infoBouche.nom] += logement.nbSalleEau * logement.nbLogements;
-                    listeInfoBouches[infoBouche.nom] = infoBouche;
-                    listeCategorieBouche[infoBouche.nom] = 3; // salle d'eau
-                    for (int idx = 0; idx < logement.nbSalleEau * logement.nbLogements; idx++)
+                    if (infoBouche != null)
                     {
-                        listeBouches.Add(getReference(typeVentilationMaj, 3, infoBouche.nom));
+                        if (listeOccurrences.ContainsKey(infoBouche.nom) == false)
+                            listeOccurrences.Add(infoBouche.nom, 0);
+                        listeOccurrences[infoBouche.nom] += logement.nbSalleEau * logement.nbLogements;
+                        listeInfoBouches[infoBouche.nom] = infoBouche;
+                        listeCategorieBouche[infoBouche.nom] = 3; // salle d'eau
+                        for (int idx = 0; idx < logement.nbSalleEau * logement.nbLogements; idx++)
+                        {
+                            listeBouches.Add(getReference(typeVentilationMaj, 3, infoBouche.nom));
+                        }
                     }
                 }
                 // Counts rooms, not outlets, over all dwellings, for the per-dwelling average
@@ -501,7 +506,7 @@ namespace TelviLin
                 nbSanitaires += (logement.nbSdb + logement.nbWc + logement.nbSdbWc + logement.nbSalleEau) * logement.nbLogements;
 
                 // In AUTO mode only powered kitchen outlets count. Otherwise every extract outlet
-                // counts: bathrooms, WCs, shower rooms, plus one for the kitchen.
+                // counts: bathrooms (with or without WC), WCs, shower rooms, plus one for the kitchen.
                 if (typeVentilationMaj.ToUpper() == "AUTO")
                 {
                     if (isBoucheCuisineManuelle() == false)
@@ -511,7 +516,7 @@ namespace TelviLin
                 }
                 else
                 {
-                    nb = logement.nbSdb + logement.nbWc + logement.nbSalleEau + 1;
+                    nb = logement.nbSdb + logement.nbWc + logement.nbSalleEau + logement.nbSdbWc + 1;
                     nbCuisines += nb * logement.nbLogements;
                 }
             }
@@ -675,9 +680,8 @@ namespace TelviLin
                 return new List<CaissonResultat>();
 
             string typeCaisson = segmentationProduit;
-            // An aquacosy VMC zone building is searched as segmentation "13". This indexes the
-            // first character, so the segmentation must not be empty here.
-            if (aquacosy && typeCaisson[0] == '1')
+            // An aquacosy VMC zone building is searched as segmentation "13".
+            if (aquacosy && typeCaisson.Length > 0 && typeCaisson[0] == '1')
                 typeCaisson = "13";
                         
             return caissonsMain.lanceCalculs(typeCaisson, debitBaseAirRejet, debitMaxiAirRejet, pressionAirRejet,

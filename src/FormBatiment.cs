@@ -113,7 +113,7 @@ namespace TelviLin
                 foreach (InfoAquacosy info in _infoAquacosy)
                 {
                     
-                    if(info.aqua == logement.aquacosy)
+                    if(info.aqua == logement.aquacosy && (info.aqua == "100L" || info.aqua == "200L"))
                     {
                         bValeurPresente = true;
                     }

@@ -85,9 +85,8 @@ namespace TelviLin
                  flood_triphase = true;
                  foreach (LogementSimple l in userControlCaisson1.calculs.logements)
                  {
-                     // This is overwritten on each pass, so only the last dwelling's wet-room
-                     // count reaches the export.
-                     nbSalleEau = l.nbSalleEau + l.nbSdb + l.nbSdbWc + l.nbWc;
+                     // The wet rooms of every dwelling are summed for the export.
+                     nbSalleEau += l.nbSalleEau + l.nbSdb + l.nbSdbWc + l.nbWc;
                  }
 
             }

@@ -236,6 +236,7 @@ namespace TelviLin.Tests
         [InlineData("HYGROB;3;21;2;0;80;-7\nT3;0;1;1;0\n")]
         [InlineData("HYGROB;3;21;2;0;80;-7\nT3;0;x;1;0;12\n")]
         [InlineData("AUTO;3;31;2000;120;1800;100;-7;75\n")]
+        [InlineData("HYGROB;3;21;0;0;80;-7\nT3;0;1;1;0;12\n")]
         public void LanceCalculs_FichierIllisible_RendMoinsUnSansDialogue(string contenu)
         {
             bool dialogue = false;

@@ -256,7 +256,7 @@ namespace Caissons
             int pdcAeraulix, double crdBnr, double qvRep1, double qvRep2, double qvRep3a, double qvRep3b)
         {
             List<CaissonResultat> resultats = new List<CaissonResultat>();
-            string famille = typeCaisson == "13" ? "13" : typeCaisson.Substring(0, 1);
+            string famille = typeCaisson == "13" ? "13" : typeCaisson.Substring(0, Math.Min(1, typeCaisson.Length));
             double fuite = (100 + fuiteAir) / 100.0;
             double qvPointe = debitMaxiAirRejet * fuite * crdBnr;
             bool doubleFlux = debitMaxiAirNeuf > 0;
