@@ -524,7 +524,7 @@ namespace TelviLin
                 return 0;
 
             // calcul du nb de caissons
-            double moySanitaire = (double)nbSanitaires / (double)nbLogementsTotal;
+            double moySanitaire = (double)nbSanitaires / nbLogementsTotal;
             // Average sanitary rooms per dwelling gives rooms per unit. Below 1.29 gives 1, below
             // 2.29 gives 2, below 3.29 gives 3, anything else gives 4. For example, an average of
             // 1.5 gives 2.
@@ -533,7 +533,7 @@ namespace TelviLin
                 (moySanitaire < 3.29 ? 3 : 4)));
             // Dwellings per level times rooms per unit, rounded up. For example, 40 dwellings over
             // 10 levels with 2 rooms gives 8 columns.
-            int nbColonnesCalcul = (int)Math.Ceiling(((double)(nbLogementsTotal) / (double)nbNiveaux) * nbPieceParCaisson);
+            int nbColonnesCalcul = (int)Math.Ceiling((double)nbLogementsTotal / nbNiveaux * nbPieceParCaisson);
             // Returns with QMax and QMin still zero.
             if (nbColonnesCalcul == 0)
                 return 0;
@@ -545,7 +545,7 @@ namespace TelviLin
                 nbColonnesCalcul = nbColonnes;
 
             // calcul des debits mini et maxi
-            double nbCuisineParCaisson = (double)nbCuisines / (double)nbColonnesCalcul;
+            double nbCuisineParCaisson = (double)nbCuisines / nbColonnesCalcul;
             // Kitchen simultaneity factor from kitchens per column. Up to 3 gives 1, above 3 up to
             // 4 gives 0.8, above 4 up to 5 gives 0.6, and above 5 gives 0.5. For example, 9
             // kitchens over 2 columns (4.5) gives 0.6.
@@ -596,7 +596,7 @@ namespace TelviLin
                 // Daily average per dwelling, with 22 hours at minimum flow and 2 hours at peak.
                 // For example, QMin 1000, QMax 2000 and 20 dwellings gives (22000 + 4000) / 480 ≈
                 // 54.2.
-                qvRepMoy100 = (22.0 * QMin + 2.0 * QMax) / (24 * (double)nbLogementsTotal);
+                qvRepMoy100 = (22.0 * QMin + 2.0 * QMax) / (24 * nbLogementsTotal);
                 caissonsMain.calculDonneesAeraulix(typeVentilation, "100L", qvRepMoy100, ref uaAquacosy100, 
                     ref copAquacosy100, ref PabsAquacosy100, false);
             }
@@ -686,7 +686,7 @@ namespace TelviLin
                         
             return caissonsMain.lanceCalculs(typeCaisson, debitBaseAirRejet, debitMaxiAirRejet, pressionAirRejet,
                 debitBaseAirNeuf, debitMaxiAirNeuf, pressionAirNeuf, fuiteAir, typeVentilation, debitReprise,
-                nbSanitaires, false, false, false, (string)null, logement,
+                nbSanitaires, false, false, false, null, logement,
                 nbSdb, nbWc, nbSalleEau, nbSdbWc, bSoufflageRaccorde, typeReseau, moteur, isolation,
                 raccordement, alimentation, pdcAeraulix, crdBnr, qvRep1, qvRep2, qvRep3a, qvRep3b);
         }
@@ -756,7 +756,7 @@ namespace TelviLin
             {
                 // Weighted average per dwelling. For example, 10 dwellings at 30 and 10 at 40
                 // gives 35.
-                qvRepMoy100 = qvRepMoy100 / (double)nbLogt100;
+                qvRepMoy100 = qvRepMoy100 / nbLogt100;
                 InfoAquacosy infoAqua = caissonsMain.calculDonneesAeraulix(typeVentilationMaj, "100L", qvRepMoy100,
                         ref uaAquacosy100, ref copAquacosy100, ref PabsAquacosy100, false);
                 // The returned values replace whatever the ref arguments received.
@@ -767,7 +767,7 @@ namespace TelviLin
             
             if (nbLogt200 > 0)
             {
-                qvRepMoy200 = qvRepMoy200 / (double)nbLogt200;
+                qvRepMoy200 = qvRepMoy200 / nbLogt200;
                 InfoAquacosy infoAqua200 = caissonsMain.calculDonneesAeraulix(typeVentilationMaj, "200L", qvRepMoy200,
                     ref uaAquacosy200, ref copAquacosy200, ref PabsAquacosy200, false);
 
@@ -873,7 +873,7 @@ namespace TelviLin
                 int Qmax = calculeDebitMax(logement) + logement.nbSalleEau * 5;
                 // Quadratic loss fit in Pa. For example, Qmax 100 gives 3.849 + 5.259 + 0.690 ≈
                 // 9.80.
-                double pertes = 0.0003849 * Math.Pow((double)Qmax, 2.0)
+                double pertes = 0.0003849 * Math.Pow(Qmax, 2.0)
                    + 0.0525892 * Qmax
                    + 0.6903298;
                

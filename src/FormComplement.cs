@@ -130,7 +130,7 @@ namespace TelviLin
                 userControlCaisson1.calculs.typeVentilation, flux, dec.nom, r, userControlCaisson1.calculs.bT3Optimise,
                 qmin, qmax, qvRep, userControlCaisson1.calculs.QMinIns, userControlCaisson1.calculs.QMaxIns, qv, puissanceBase, puissancePointe,
                 puissanceBaseInsufflation, puissancePointeInsufflation, reglette,
-                ((double)userControlCaisson1.calculs.temperatureExterieure),
+                userControlCaisson1.calculs.temperatureExterieure,
                 surpressAll,flood_triphase, primaireReversible, userControlCaisson1.calculs.smea, nbSalleEau, cdep );
 
 
