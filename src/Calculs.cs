@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Diagnostics;
-using System.Reflection;
 using System.Windows.Forms;
 using Caissons;
 
@@ -361,7 +359,6 @@ namespace TelviLin
         //---------------------------------------------------------------------------
         public int realiseCalculs()
         {
-            int codeRet = 0;
             smea = 0;
             QMin = QMax = 0;
             QMinIns = QMaxIns = 0;
@@ -583,9 +580,6 @@ namespace TelviLin
             // Supply flows are computed only for double-flow types.
             if (typeFlux != TypeFlux.SIMPLE)
                 calculeDebitInsufflation();
-            // Per-column peak with leakage. For example, QMax 2000, class 3 (5 %) and 8 columns
-            // gives 2000 × 1.05 / 8 = 262.5.
-            double qMaxCalcul = QMax * (100 + getTauxFuite()) / 100.0 / (double)nbColonnesCalcul;
             // calcul du debit de reprise
             if (typeVentilation.ToUpper() != "AUTO")
             {
@@ -600,7 +594,7 @@ namespace TelviLin
                 caissonsMain.calculDonneesAeraulix(typeVentilation, "100L", qvRepMoy100, ref uaAquacosy100, 
                     ref copAquacosy100, ref PabsAquacosy100, false);
             }
-            return codeRet;
+            return 0;
         }
 
         //---------------------------------------------------------------------------
@@ -672,9 +666,6 @@ namespace TelviLin
             string raccordement, string alimentation, string outputPath, int pdcAeraulix, double crdBnr, 
             double qvRep1, double qvRep2, double qvRep3a, double qvRep3b)
         {
-            FileVersionInfo fi = FileVersionInfo.GetVersionInfo(System.Uri.UnescapeDataString(
-                new UriBuilder(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).Path));
-
             // No flow at all gives an empty list without querying the catalogue.
             if (debitBaseAirNeuf == 0 && debitMaxiAirNeuf == 0 && debitBaseAirRejet == 0 && debitMaxiAirRejet == 0)
                 return new List<CaissonResultat>();
@@ -783,11 +774,8 @@ namespace TelviLin
         {
             QMinIns = 0;
             QMaxIns = 0;
-            string nomEntree;
-
             foreach (LogementSimple logement in logements)
             {
-                nomEntree = string.Empty;
                 string config = logement.code;
 
                 // Nomenclature
