@@ -417,8 +417,7 @@ namespace TelviLin
                 {
                     for (int ii = 0; ii < logement.nbSdbWc; ii++)
                     {
-                        bool second = false;
-                        if (ii > 0) second = true;
+                        bool second = ii > 0;
                         InfoBouche infoBouche = caissonsMain.getInfoBouche((int)typeFlux,
                             typeVentilationMaj, configLogement, 4, false, second);
                         if (infoBouche != null)
@@ -440,8 +439,7 @@ namespace TelviLin
                 {
                     for (int ii = 0; ii < logement.nbSdb; ii++)
                     {
-                        bool second = false;
-                        if (ii > 0) second = true;
+                        bool second = ii > 0;
                         InfoBouche infoBouche = caissonsMain.getInfoBouche((int)typeFlux,
                             typeVentilationMaj, configLogement, 1, false, second);
                         if (infoBouche != null)
@@ -463,8 +461,7 @@ namespace TelviLin
                 {
                     for (int ii = 0; ii < logement.nbWc; ii++)
                     {
-                        bool second = false;
-                        if (ii > 0) second = true;
+                        bool second = ii > 0;
                         InfoBouche infoBouche = caissonsMain.getInfoBouche((int)typeFlux,
                             typeVentilationMaj, configLogement, 2, false, second);
                         if (infoBouche != null)
@@ -708,7 +705,7 @@ namespace TelviLin
                 // In AUTO mode the dwelling flow is used and the branch shares stay at zero.
                 if (typeVentilation.ToUpper() == "AUTO")
                     QvRepFinal += info.debit * logement.nbLogements;
-                else if (typeVentilation.ToUpper() != "AUTO")
+                else
                 {
                     QvRepFinal += info.Qvrep * logement.nbLogements;
                     debitRep1 += info.Qvrep * logement.nbLogements * info.cdep1;
@@ -811,8 +808,7 @@ namespace TelviLin
             {
                 for (int ii = 0; ii < logement.nbSdbWc; ii++)
                 {
-                    bool second = false;
-                    if (ii > 0) second = true;
+                    bool second = ii > 0;
                     infoBouche = caissonsMain.getInfoBouche(idx_typeFlux, typeVentilationMaj, configLogement, 4, false, second);
                     infoBouche.calcule(1, ref qvMax, ref qvMin, ref prix);
                     Qmax += (int)qvMax;
@@ -822,8 +818,7 @@ namespace TelviLin
             {
                 for (int ii = 0; ii < logement.nbSdb; ii++)
                 {
-                    bool second = false;
-                    if (ii > 0) second = true;
+                    bool second = ii > 0;
                     infoBouche = caissonsMain.getInfoBouche(idx_typeFlux, typeVentilationMaj, configLogement, 1, false, second);
                     infoBouche.calcule(1, ref qvMax, ref qvMin, ref prix);
                     Qmax += (int)qvMax;
@@ -833,8 +828,7 @@ namespace TelviLin
             {
                 for (int ii = 0; ii < logement.nbWc; ii++)
                 {
-                    bool second = false;
-                    if (ii > 0) second = true;
+                    bool second = ii > 0;
                     infoBouche = caissonsMain.getInfoBouche(idx_typeFlux, typeVentilationMaj, configLogement, 2, false, second);
                     infoBouche.calcule(1, ref qvMax, ref qvMin, ref prix);
                     Qmax += (int)qvMax;

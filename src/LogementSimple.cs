@@ -24,14 +24,12 @@ namespace TelviLin
         {
             get
             {
-                bool opt = false;
                 if (this.typeHabitation == null || this.typeHabitation.Length == 0)
                     return String.Empty;
 
                 String tmp = this.typeHabitation.Replace("opt","");
                 // IndexOf > 0 only counts "opt" when it is not at the start of the string.
-                if (this.typeHabitation.IndexOf("opt") > 0)
-                    opt = true;
+                bool opt = this.typeHabitation.IndexOf("opt") > 0;
                 String ret = String.Format("{0}{1}{2}{3}", tmp.Substring(1),nbSdbWc,nbSdb,nbWc);
                 if (opt)
                     ret += "opt";
@@ -45,9 +43,7 @@ namespace TelviLin
                 String codeTmp = value.ToUpper();
                 if (codeTmp.Length < 4)
                     return;
-                bool opt = false;
-                if (codeTmp.IndexOf("OPT") > 0)
-                    opt = true;
+                bool opt = codeTmp.IndexOf("OPT") > 0;
                 // A code that contains OPT sets typeHabitation to "T" plus the first character
                 // plus "opt"; nbSalleEau is left unchanged.
                 this.typeHabitation = "T" + codeTmp.Substring(0, 1);
